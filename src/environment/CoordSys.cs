@@ -1,5 +1,4 @@
 using Tao.OpenGl;
-using sk.allanix.surface;
 
 namespace sk.allanix.sphere.environment
 {

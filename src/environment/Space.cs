@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Xml.Serialization;
-using sk.allanix.sphere.control;
 using sk.allanix.sphere.gui;
 using sk.allanix.sphere.gui.render;
 
