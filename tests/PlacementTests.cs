@@ -91,6 +91,15 @@ namespace sk.allanix.sphere.tests
 			r = new PointEx(1, 0, 0);
 			r.MoveAroundVector(new PointEx(0, 1, 0), 90);
 			Near(0, 0, -1, r);
+			r = new PointEx(1, 0, 0);
+			r.MoveAroundVector(new PointEx(0, 1, 0), -90);
+			Near(0, 0, 1, r);
+			r = new PointEx(1, 0, 0);
+			r.MoveAroundVector(new PointEx(0, -1, 0), 90);
+			Near(0, 0, 1, r);
+			r = new PointEx(1, 0, 0);
+			r.MoveAroundVector(new PointEx(1, 1, 1), 120);
+			Near(0, 1, 0, r);
 		}
 
 		[Fact]

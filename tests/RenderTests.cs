@@ -82,5 +82,66 @@ namespace sk.allanix.sphere.tests
 				Assert.Equal(Gl.GL_NO_ERROR, Gl.glGetError());
 			});
 		}
+
+		// draws the text at the origin, 64 pixels to a unit, and counts the lit pixels and the
+		// lit columns and rows on either side of the origin
+		private static int Draw(Font3D f, string text, FontVerticalAlignment v, FontHorizontalAlignment h,
+			float scale, out int left, out int right, out int below, out int above)
+		{
+			int size = GlContext.SIZE;
+			Gl.glViewport(0, 0, size, size);
+			Gl.glMatrixMode(Gl.GL_PROJECTION);
+			Gl.glLoadIdentity();
+			Gl.glOrtho(-2, 2, -2, 2, -1, 1);
+			Gl.glMatrixMode(Gl.GL_MODELVIEW);
+			Gl.glLoadIdentity();
+			Gl.glClearColor(0, 0, 0, 1);
+			Gl.glClear(Gl.GL_COLOR_BUFFER_BIT);
+			Gl.glColor3f(1, 1, 1);
+			f.RenderString(text, v, h, scale);
+
+			byte[] px = new byte[size * size];
+			Gl.glPixelStorei(Gl.GL_PACK_ALIGNMENT, 1);
+			Gl.glReadPixels(0, 0, size, size, Gl.GL_RED, Gl.GL_UNSIGNED_BYTE, px);
+			int lit = 0;
+			left = right = below = above = 0;
+			for(int y = 0; y < size; y++)
+				for(int x = 0; x < size; x++)
+					if(px[y * size + x] > 128)
+					{
+						lit++;
+						if(x < size / 2 - 1) left++;
+						if(x > size / 2) right++;
+						if(y < size / 2 - 1) below++;
+						if(y > size / 2) above++;
+					}
+			return lit;
+		}
+
+		[Fact]
+		public void Text3D()
+		{
+			GlContext.Run(delegate
+			{
+				Font3D f = new Font3D("", "Sans", 32, 96, 0, 20, 0.1f, 0f, false, 0, 0, false, false, false, false);
+				int l, r, b, a;
+				int m = Draw(f, "M", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 1, out l, out r, out b, out a);
+				Assert.True(m > 100 && l == 0 && b == 0, "M at top left: " + m + " " + l + " " + b);
+				int dot = Draw(f, ".", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 1, out l, out r, out b, out a);
+				Assert.True(dot * 3 < m, ". against M: " + dot + " " + m);
+				int mm = Draw(f, "MM", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 1, out l, out r, out b, out a);
+				Assert.InRange(mm, m * 17 / 10, m * 23 / 10);
+
+				Draw(f, "MM", FontVerticalAlignment.Middle, FontHorizontalAlignment.Center, 1, out l, out r, out b, out a);
+				Assert.True(l > 0 && r > 0 && b > 0 && a > 0, "centred");
+				Draw(f, "MM", FontVerticalAlignment.Bottom, FontHorizontalAlignment.Right, 1, out l, out r, out b, out a);
+				Assert.True(l > 0 && r == 0 && b > 0 && a == 0, "bottom right");
+				int half = Draw(f, "M", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 0.5f, out l, out r, out b, out a);
+				Assert.InRange(half, m * 4 / 10, m * 6 / 10);
+
+				f.Dispose();
+				Assert.Equal(0, Draw(f, "M", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 1, out l, out r, out b, out a));
+			});
+		}
 	}
 }

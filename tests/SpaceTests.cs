@@ -67,5 +67,55 @@ namespace sk.allanix.sphere.tests
 			Assert.False(b.isSelected);
 			Assert.True(s.SelectionEmpty());
 		}
+
+		// u1, a, b, u2, c: the u elements are not indexed
+		private static Space Browsable(out Element a, out Element b, out Element c)
+		{
+			Space s = new Space(new Element(null));
+			a = Named(s, "a", true);
+			b = Named(s, "b", true);
+			c = Named(s, "c", true);
+			s.AddElement(Named(s, "u1", false));
+			s.AddElement(a);
+			s.AddElement(b);
+			s.AddElement(Named(s, "u2", false));
+			s.AddElement(c);
+			return s;
+		}
+
+		[Fact]
+		public void Browsing()
+		{
+			Element a, b, c;
+			Space s = Browsable(out a, out b, out c);
+			Assert.Same(a, s.GetNextElement());
+			Assert.Same(b, s.GetNextElement());
+			Assert.Same(c, s.GetNextElement());
+			Assert.Same(a, s.GetNextElement());
+			Assert.Same(c, s.GetPrevElement());
+
+			s = Browsable(out a, out b, out c);
+			Assert.Same(c, s.GetPrevElement());
+			Assert.Same(b, s.GetPrevElement());
+			Assert.Same(a, s.GetPrevElement());
+			Assert.Same(c, s.GetPrevElement());
+
+			s.SetBrowsingIndex(b);
+			Assert.Same(c, s.GetNextElement());
+			s.SetBrowsingIndex(b);
+			Assert.Same(a, s.GetPrevElement());
+		}
+
+		[Fact]
+		public void BrowsingNothingIndexed()
+		{
+			Space s = new Space(new Element(null));
+			Assert.Null(s.GetNextElement());
+			Assert.Null(s.GetPrevElement());
+			s.AddElement(Named(s, "u1", false));
+			s.AddElement(Named(s, "u2", false));
+			Assert.Null(s.GetNextElement());
+			Assert.Null(s.GetPrevElement());
+		}
 	}
 }

@@ -76,9 +76,10 @@ namespace sk.allanix.sphere.environment
 		/// turns about Z, then undoes the alignment in reverse order.
 		/// </summary>
 		public void MoveAroundVector(PointEx v, float ang) {
-			// With v on the Y axis, d would be zero and the divisions below would fail.
+			// With v on the Y axis, d would be zero and the divisions below would fail; turning
+			// about -Y is turning about Y the other way.
 			if (v.x==0 && v.z==0) {
-				MoveAroundY(ang);
+				MoveAroundY(v.y < 0 ? -ang : ang);
 				return;
 			}
 			ang = ang / 180.0f * (float)Math.PI;

@@ -204,10 +204,10 @@ namespace sk.allanix.sphere.environment
 				if( Elements.Count == 0 ) return null;
 				int skip;
 				if( browsingindex < 0 ) {
-					browsingindex=Elements.Count-1;
-					// When the index is unset, skip is the last element. The first step lands on
-					// Count-2, so the last element is reached only after a full lap.
-					skip = Elements.Count-1;
+					// When the index is unset, the first step wraps to Count-1, so backward
+					// browsing starts at the end.
+					browsingindex=0;
+					skip = 0;
 				}else if( browsingindex >= Elements.Count ) {
 					browsingindex=0;
 					skip = 0;

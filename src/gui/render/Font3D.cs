@@ -132,8 +132,8 @@ namespace sk.allanix.sphere.gui.render
 			//apply alignment offsets
 			Gl.glTranslatef(offsetX, offsetY, offsetZ);
 
-			Gl.glListBase(listbase);
-			Gl.glCallLists(text.Length, Gl.GL_UNSIGNED_BYTE, text);
+			Gl.glListBase(listbase - startingChar);
+			Gl.glCallLists(text.Length, Gl.GL_UNSIGNED_SHORT, text);
 
 			Gl.glPopMatrix();
 		}
