@@ -28,9 +28,6 @@ namespace Tao.Platform.Windows
 			float extrusion, int format, Gdi.GLYPHMETRICSFLOAT[] metrics)
 		{
 			Font font = Gdi.GetSelectedFont(hdc);
-			if(font == null)
-				return false;
-
 			FontFamily family = font.FontFamily;
 			float ascent = EM * family.GetCellAscent(font.Style) / family.GetEmHeight(font.Style);
 			StringFormat sf = (StringFormat)StringFormat.GenericTypographic.Clone();
@@ -48,11 +45,8 @@ namespace Tao.Platform.Windows
 					path.AddString(ch, family, (int)font.Style, EM, new PointF(0, 0), sf);
 					path.Flatten();
 
-					if(metrics != null && i < metrics.Length)
-					{
-						metrics[i].gmfBlackBoxY = path.PointCount > 0 ? path.GetBounds().Height / EM : 0;
-						metrics[i].gmfCellIncX = advance;
-					}
+					metrics[i].gmfBlackBoxY = path.PointCount > 0 ? path.GetBounds().Height / EM : 0;
+					metrics[i].gmfCellIncX = advance;
 
 					Gl.glNewList(listBase + i, Gl.GL_COMPILE);
 					if(path.PointCount > 0)
