@@ -126,11 +126,20 @@ namespace sk.allanix.sphere.tests
 				e.height = size / 2;
 				list.Add(e);
 			}
-			list.Sort(new ComparerOfElements());
+			IComparer c = new ComparerOfElements();
+			list.Sort(c);
 			Assert.Equal(5f, ((Element)list[0]).width);
 			Assert.Equal(10f, ((Element)list[1]).width);
 			Assert.Equal(20f, ((Element)list[2]).width);
 			Assert.Equal(30f, ((Element)list[3]).width);
+
+			// equal sums, and an element against itself, are equal
+			Element square = new Element(s);
+			square.width = 15;
+			square.height = 15;
+			Assert.Equal(0, c.Compare(list[2], square));
+			Assert.Equal(0, c.Compare(square, list[2]));
+			Assert.Equal(0, c.Compare(square, square));
 		}
 	}
 }
