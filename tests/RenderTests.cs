@@ -138,6 +138,17 @@ namespace sk.allanix.sphere.tests
 				Assert.True(l > 0 && r == 0 && b > 0 && a == 0, "bottom right");
 				int half = Draw(f, "M", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 0.5f, out l, out r, out b, out a);
 				Assert.InRange(half, m * 4 / 10, m * 6 / 10);
+				// a character out of the font's range is left out of the measure
+				Draw(f, "M\nM", FontVerticalAlignment.Middle, FontHorizontalAlignment.Center, 1, out l, out r, out b, out a);
+				Assert.True(l > 0 && r > 0, "centred with a newline");
+
+				// a font name, where given, is used before the family name
+				Font3D mono = new Font3D("", "DejaVu Sans Mono", 32, 96, 0, 20, 0.1f, 0f, false, 0, 0, false, false, false, false);
+				Font3D named = new Font3D("DejaVu Sans Mono", "DejaVu Serif", 32, 96, 0, 20, 0.1f, 0f, false, 0, 0, false, false, false, false);
+				Assert.Equal(Draw(mono, "iM", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 1, out l, out r, out b, out a),
+					Draw(named, "iM", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 1, out l, out r, out b, out a));
+				mono.Dispose();
+				named.Dispose();
 
 				f.Dispose();
 				Assert.Equal(0, Draw(f, "M", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 1, out l, out r, out b, out a));

@@ -37,7 +37,7 @@ namespace sk.allanix.sphere.gui.render
 
 			this.font = Gdi.CreateFont(charheight, charwidth, escape, orientation,	bold ? Gdi.FW_BOLD : Gdi.FW_DONTCARE,
 				italic, underline, strikeout, Gdi.ANSI_CHARSET, Gdi.OUT_TT_PRECIS, Gdi.CLIP_DEFAULT_PRECIS,
-				Gdi.ANTIALIASED_QUALITY, Gdi.FF_DONTCARE | Gdi.DEFAULT_PITCH, familyName);
+				Gdi.ANTIALIASED_QUALITY, Gdi.FF_DONTCARE | Gdi.DEFAULT_PITCH, fontName);
 
 			Gdi.SelectObject(hdc, font);
 
@@ -95,10 +95,12 @@ namespace sk.allanix.sphere.gui.render
 
 				for(i = 0; i < text.Length; i++) //determine dimensions of string
 				{
-					stringwidth += glyphMetrics[(byte)text[i] - startingChar].gmfCellIncX; //advance the 'cursor'
-					if(maxheight < glyphMetrics[(byte)text[i] - startingChar].gmfBlackBoxY)
+					if(text[i] < startingChar || text[i] >= startingChar + numChars)
+						continue; //no glyph outside the generated range
+					stringwidth += glyphMetrics[text[i] - startingChar].gmfCellIncX; //advance the 'cursor'
+					if(maxheight < glyphMetrics[text[i] - startingChar].gmfBlackBoxY)
 					{
-						maxheight = glyphMetrics[(byte)text[i] - startingChar].gmfBlackBoxY;
+						maxheight = glyphMetrics[text[i] - startingChar].gmfBlackBoxY;
 					}
 				}
 
