@@ -63,8 +63,8 @@ namespace sk.allanix.sphere.tests
 			string cwd = Environment.CurrentDirectory;
 			try
 			{
-				// the resources are written by name, in the current directory
-				Environment.CurrentDirectory = dest;
+				// the resources are written in destdir, not in the current directory
+				Environment.CurrentDirectory = server;
 				File.WriteAllText(Path.Combine(dest, "a.txt"), "old a");
 
 				Assert.True(AutoUpdater.Update(BuildUpdate(server, new string[] {"a.txt", "b.txt"}, new string[] {"new a", "new b"}), dest));
@@ -81,7 +81,6 @@ namespace sk.allanix.sphere.tests
 				// a resource that cannot be written puts back the files it replaced (in a new
 				// destdir: the runtime loads a file only once)
 				dest2 = NewDir();
-				Environment.CurrentDirectory = dest2;
 				File.WriteAllText(Path.Combine(dest2, "a.txt"), "old a");
 				Assert.False(AutoUpdater.Update(BuildUpdate(dest, new string[] {"a.txt", "nodir/c.txt"}, new string[] {"new a", "c"}), dest2));
 				Assert.Equal("old a", File.ReadAllText(Path.Combine(dest2, "a.txt")));

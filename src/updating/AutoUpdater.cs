@@ -29,6 +29,7 @@ namespace sk.allanix.sphere.updating
 		/// <returns>The update file URL if any. empty string "" otherwise</returns>
 		public static string Check(string product, string version, string url)
 		{
+			StreamReader sr = null;
 			try
 			{
 				WebClient c = new WebClient();
@@ -37,7 +38,7 @@ namespace sk.allanix.sphere.updating
 				Stream s = c.OpenRead(url);
 
 				//Get the XML file of available updates.
-				StreamReader sr = new StreamReader(s);
+				sr = new StreamReader(s);
 
 				XmlSerializer ser = new XmlSerializer(typeof(UpdaterXMLFile));
 					
@@ -49,25 +50,26 @@ namespace sk.allanix.sphere.updating
 
 				string prod_version = "";
 				string new_url = "";
-				bool mytype = false;
+				bool mytype = false, mine = false;
 				foreach(UpdaterProperty pro in updater_file.props)
 				{
 					if(pro.name.Equals(TAG_PRODUCT))
 					{
-						if(product.Equals(pro.val))
+						mine = product.Equals(pro.val);
+						if(mine)
 						{
 							mytype = true;
 							continue;
 						}
 					}
 
-					if(pro.name.Equals(TAG_VERSION))
+					if(pro.name.Equals(TAG_VERSION) && mine)
 					{
 						prod_version = pro.val;
 						continue;
 					}
 
-					if(pro.name.Equals(TAG_URL))
+					if(pro.name.Equals(TAG_URL) && mine)
 					{
 						new_url = pro.val;
 						continue;
@@ -82,6 +84,8 @@ namespace sk.allanix.sphere.updating
 			}
 			catch
 			{
+				if(sr != null)
+					sr.Close();
 				MessageBox.Show("Error checking for updates");
 			}
 			
@@ -131,7 +135,7 @@ namespace sk.allanix.sphere.updating
 			{
 				c.DownloadFile( url, destdir + "\\" + TMP_FILE_NAME );			
 				
-				RenameAndExtractFiles(destdir + "\\" + TMP_FILE_NAME);
+				RenameAndExtractFiles(destdir + "\\" + TMP_FILE_NAME, destdir);
 							
 				return true;
 			}
@@ -162,7 +166,7 @@ namespace sk.allanix.sphere.updating
 
 		private static string EXT_TMP	= "update_tmp";
 
-		private static void RenameAndExtractFiles(string ass)
+		private static void RenameAndExtractFiles(string ass, string destdir)
 		{
 			Assembly ass2 = Assembly.LoadFile(ass);
 
@@ -172,24 +176,25 @@ namespace sk.allanix.sphere.updating
 
 			try
 			{
-				string tmp;
+				string tmp, dest;
 				Stream s, f;
 				int b;
 
 				foreach(string n in names)
 				{
-					if(File.Exists(n))
+					dest = destdir + "\\" + n;
+					if(File.Exists(dest))
 					{
-						tmp = n+"."+EXT_TMP;
-						File.Move(n,tmp);
+						tmp = dest+"."+EXT_TMP;
+						File.Move(dest,tmp);
 			
 						//previous files already renamed will eventually be rejected
 						//if overwriting would fail
-						toBeRenamed[tmp] = n;
+						toBeRenamed[tmp] = dest;
 					}
 			
 					using( s = ass2.GetManifestResourceStream(n) )
-					using( f = new FileStream(n, System.IO.FileMode.CreateNew ) )
+					using( f = new FileStream(dest, System.IO.FileMode.CreateNew ) )
 						while( (b = s.ReadByte()) != -1 )
 							f.WriteByte((byte)b);		
 				}
