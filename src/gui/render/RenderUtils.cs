@@ -96,18 +96,21 @@ namespace sk.allanix.sphere.gui.render
 			deleteTexture(place);
 			Bitmap b = new Bitmap(512,32);
 			Graphics g = Graphics.FromImage(b);
+			Font f = new Font("Arial",8);
 			if(bg == null)
 				g.FillRectangle(SystemBrushes.InactiveCaption,0,0,512,32);
 			else
 				g.DrawImage(bg,0,0,512, 32);
 			try
 			{
-				g.DrawString(txt, new Font("Arial",8), SystemBrushes.ActiveCaptionText, (float)8.0, (float)8.0);
+				g.DrawString(txt, f, SystemBrushes.ActiveCaptionText, (float)8.0, (float)8.0);
 			}
 			catch(Exception e)
 			{
 				Console.WriteLine(e);
 			}
+			f.Dispose();
+			g.Dispose();
 			SetTexture(b,place,mipmap, false);
 		}
 
@@ -121,6 +124,9 @@ namespace sk.allanix.sphere.gui.render
 			StringFormat sf = new StringFormat(); 
 			sf.Alignment = StringAlignment.Center;
 			g.DrawString(txt,f, Brushes.White, g.VisibleClipBounds, sf);
+			sf.Dispose();
+			f.Dispose();
+			g.Dispose();
 
 			b.RotateFlip(RotateFlipType.Rotate180FlipX);
 
