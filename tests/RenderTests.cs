@@ -138,6 +138,7 @@ namespace sk.allanix.sphere.tests
 				Assert.True(l > 0 && r == 0 && b > 0 && a == 0, "bottom right");
 				int half = Draw(f, "M", FontVerticalAlignment.Top, FontHorizontalAlignment.Left, 0.5f, out l, out r, out b, out a);
 				Assert.InRange(half, m * 4 / 10, m * 6 / 10);
+
 				// a character out of the font's range is left out of the measure
 				Draw(f, "M\nM", FontVerticalAlignment.Middle, FontHorizontalAlignment.Center, 1, out l, out r, out b, out a);
 				Assert.True(l > 0 && r > 0, "centred with a newline");
