@@ -26,7 +26,7 @@ namespace sk.allanix.sphere.environment
 		}
 
 		public ColorEx(Color col):
-			this((byte)col.R,(byte)col.G,(byte)col.B)
+			this(col.R,col.G,col.B)
 		{
 		}
 

@@ -103,7 +103,7 @@ namespace sk.allanix.sphere.gui.render
 				g.DrawImage(bg,0,0,512, 32);
 			try
 			{
-				g.DrawString(txt, f, SystemBrushes.ActiveCaptionText, (float)8.0, (float)8.0);
+				g.DrawString(txt, f, SystemBrushes.ActiveCaptionText, 8.0f, 8.0f);
 			}
 			catch(Exception e)
 			{
