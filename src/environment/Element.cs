@@ -128,13 +128,13 @@ namespace sk.allanix.sphere.environment
 
 		public virtual void MoveZ(float z)
 		{
-			if(depth + z > 2)
-				if(depth + z < 40)
+			if(depth + z > Space.CONST_MINDEPTH)
+				if(depth + z < Space.CONST_MAXDEPTH)
 					depth = depth + z;
 				else
-					depth = 40;
+					depth = Space.CONST_MAXDEPTH;
 			else
-				depth = 2;
+				depth = Space.CONST_MINDEPTH;
 		}
 
 		public CoordSys GetCoordSys()
