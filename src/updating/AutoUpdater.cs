@@ -42,15 +42,13 @@ namespace sk.allanix.sphere.updating
 
 				XmlSerializer ser = new XmlSerializer(typeof(UpdaterXMLFile));
 					
-				object o = ser.Deserialize(new XmlTextReader(sr));
-
-				UpdaterXMLFile updater_file = (UpdaterXMLFile) o;
+				UpdaterXMLFile updater_file = (UpdaterXMLFile) ser.Deserialize(new XmlTextReader(sr));
 
 				sr.Close();
 
 				string prod_version = "";
 				string new_url = "";
-				bool mytype = false, mine = false;
+				bool productFound = false, mine = false;
 				foreach(UpdaterProperty pro in updater_file.props)
 				{
 					if(pro.name.Equals(TAG_PRODUCT))
@@ -58,7 +56,7 @@ namespace sk.allanix.sphere.updating
 						mine = product.Equals(pro.val);
 						if(mine)
 						{
-							mytype = true;
+							productFound = true;
 							continue;
 						}
 					}
@@ -77,7 +75,7 @@ namespace sk.allanix.sphere.updating
 
 				}
 
-				if(mytype && CompareVersions(prod_version,version))
+				if(productFound && CompareVersions(prod_version,version))
 				{
 					return(new_url);
 				}
@@ -166,11 +164,11 @@ namespace sk.allanix.sphere.updating
 
 		private static string EXT_TMP	= "update_tmp";
 
-		private static void RenameAndExtractFiles(string ass, string destdir)
+		private static void RenameAndExtractFiles(string assemblyFile, string destdir)
 		{
-			Assembly ass2 = Assembly.LoadFile(ass);
+			Assembly assembly = Assembly.LoadFile(assemblyFile);
 
-			string[] names = ass2.GetManifestResourceNames();
+			string[] names = assembly.GetManifestResourceNames();
 
 			Hashtable toBeRenamed = new Hashtable();
 
@@ -193,7 +191,7 @@ namespace sk.allanix.sphere.updating
 						toBeRenamed[tmp] = dest;
 					}
 			
-					using( s = ass2.GetManifestResourceStream(n) )
+					using( s = assembly.GetManifestResourceStream(n) )
 					using( f = new FileStream(dest, System.IO.FileMode.CreateNew ) )
 						while( (b = s.ReadByte()) != -1 )
 							f.WriteByte((byte)b);		
