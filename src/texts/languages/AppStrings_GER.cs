@@ -123,7 +123,6 @@ namespace sk.allanix.sphere.texts.languages
 			// Keys that appear in several languages must be filled in each language class the same
 			// way.
 			STR_SUPPORT				= "SUPPORT SPHERE - HIER SPENDEN!!!";	
-			// done
 		}
 	}
 }
